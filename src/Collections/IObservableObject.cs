@@ -1,0 +1,8 @@
+namespace QuariLio.Common.Collections
+{
+    public interface IObservableObject<TClass, TKey>
+    {
+        TKey Id { get; set; }
+        bool Changed(TClass other);
+    }
+}

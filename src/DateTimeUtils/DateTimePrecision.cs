@@ -1,0 +1,9 @@
+namespace QuariLio.Common.DateTimeUtils
+{
+    public enum DateTimePrecision
+    {
+        Hour,
+        Minute,
+        Second
+    }
+}

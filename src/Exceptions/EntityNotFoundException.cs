@@ -1,0 +1,12 @@
+using System;
+
+namespace QuariLio.Common.Exceptions
+{
+    public class EntityNotFoundException : Exception
+    {
+        public EntityNotFoundException()
+        {
+        }
+        
+    }
+}

@@ -1,0 +1,10 @@
+namespace QuariLio.Common.Formatting
+{
+    public enum ContentType
+    {
+        Heading1,
+        Paragraph,
+        Bold,
+        LineBreak
+    }
+}

@@ -1,0 +1,8 @@
+namespace QuariLio.Common.Formatting
+{
+    public enum OutputFormat
+    {
+        Html,
+        PlainText
+    }
+}

@@ -1,0 +1,7 @@
+namespace QuariLio.Common
+{
+    public enum PhoneNumberRegion
+    {
+        Czech
+    }
+}
