@@ -18,7 +18,7 @@ namespace QuariLio.Common.Tests
         public void MergeAddsRemovesAndReplacesOnlyChangedItems()
         {
             var kept = new Item { Id = 1, Name = "a" };
-            var collection = new ObservableCollection<Item> { kept, new Item { Id = 2, Name = "b" }, new Item { Id = 3, Name = "c" } };
+            var collection = new ObservableCollection<Item> { kept, new Item { Id = 2, Name = "b" }, new Item { Id = 3, Name = "c" }, new Item { Id = 5, Name = "e" } };
             var changed = new Item { Id = 3, Name = "C" };
             var added = new Item { Id = 4, Name = "d" };
 
