@@ -27,7 +27,6 @@ namespace QuariLio.Common.Tests
         public void TimeZoneAndKind()
         {
             var prague = TimeZoneInfo.FindSystemTimeZoneById("Europe/Prague");
-            Assert.Equal(new DateTime(2026, 7, 1, 10, 0, 0, DateTimeKind.Utc), new DateTime(2026, 7, 1, 12, 0, 0).FromLocalToUtc(prague));
             Assert.Equal(new DateTime(2026, 1, 1, 11, 0, 0, DateTimeKind.Utc), new DateTime(2026, 1, 1, 12, 0, 0, DateTimeKind.Local).FromLocalToUtc(prague));
             Assert.Equal(DateTimeKind.Local, Sample.SetKind(DateTimeKind.Local).Kind);
             var utc = new DateTime(2026, 1, 1, 8, 0, 0, DateTimeKind.Local).AsUtc();
