@@ -91,7 +91,7 @@ namespace Stubs
             if (request.HttpMethod == "GET" && path.Length == 2)
             {
                 var user = _users.FirstOrDefault(u => u["id"].ToString() == path[1]);
-                return user == null ? (404, null, null) : (200, "application/json", user.ToJsonString());
+                return user == null ? (404, "application/problem+json", "{\"title\":\"User not found\",\"status\":404}") : (200, "application/json", user.ToJsonString());
             }
             if (request.HttpMethod == "GET")
             {

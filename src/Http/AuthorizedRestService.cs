@@ -23,7 +23,7 @@ namespace QuariLio.Common.Http
         new public async Task<(TResponse Response, TError Error)> SendAndReadAsAsync<TResponse, TError>(HttpRequestMessage request) where TResponse : class where TError : class
         {
             var response = await SendAsync(request);
-            if(response.StatusCode == HttpStatusCode.BadRequest)
+            if(!response.IsSuccessStatusCode)
             {
                 var error = await response.Content.ReadAsAsync<TError>(ErrorMediaFormatters.Formatters);
                 return(default, error);

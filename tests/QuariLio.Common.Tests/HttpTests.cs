@@ -37,6 +37,10 @@ namespace QuariLio.Common.Tests
             (user, error) = await service.SendAndReadAsAsync<User, Problem>(RequestBuilder.Post("users").AddModel(new User { Name = "" }));
             Assert.Null(user);
             Assert.Equal(("Name is required", 400), (error.Title, error.Status));
+
+            (user, error) = await service.SendAndReadAsAsync<User, Problem>(RequestBuilder.Get("users/9"));
+            Assert.Null(user);
+            Assert.Equal(("User not found", 404), (error.Title, error.Status));
         }
 
         [Fact]
@@ -57,6 +61,10 @@ namespace QuariLio.Common.Tests
             var response = await service.SendAsync(RequestBuilder.Get($"users/{created.Id}"));
             Assert.Equal(HttpStatusCode.OK, response.StatusCode);
             Assert.Equal("Jana", (await response.ReadAsAsync<User>()).Name);
+
+            var (missing, error) = await service.SendAndReadAsAsync<User, Problem>(RequestBuilder.Get("users/9"));
+            Assert.Null(missing);
+            Assert.Equal(404, error.Status);
         }
 
         [Fact]
