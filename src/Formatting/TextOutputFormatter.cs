@@ -25,9 +25,9 @@ namespace QuariLio.Common.Formatting
         private static string FormatEnum<T>(T value)
         {
             var memInfo = value.GetType().GetMember(value.ToString());
-            var descriptionAttribute = memInfo.First().GetCustomAttribute<DisplayAttribute>();
-            if (descriptionAttribute != null)
-                return descriptionAttribute.Name;
+            var displayAttribute = memInfo.First().GetCustomAttribute<DisplayAttribute>();
+            if (displayAttribute != null)
+                return displayAttribute.Name;
             return value.ToString();
         }
 
